@@ -64,7 +64,8 @@ public class GamePlay : MonoBehaviour {
 			Fire_btn_Click();
 		}
 
-		timer -= Time.deltaTime;
+		if(totalTarget != 0)
+			timer -= Time.deltaTime;
 
 		// Once timeScale is 0, deltaTime is 0, so the timer stays below zero and this block
 		// repeats every frame.
@@ -129,12 +130,13 @@ public class GamePlay : MonoBehaviour {
 			obj.audio.PlayOneShot(fireClip,1);
 		}
 
-		if(Constants.isSoundOn() && fireType.gameObject.name == bullet_rocket_prefab.gameObject.name ){
+		if(fireType.gameObject.name == bullet_rocket_prefab.gameObject.name ){
 			
 			Transform b_smokePrefab = GameObject.FindGameObjectWithTag("FirePosition").transform;
 			GameObject obj1 = Instantiate(smoke_particle_prefab,bPrefab.position,bPrefab.rotation) as GameObject;
 			
-			obj.audio.PlayOneShot(bombClip,1);
+			if(Constants.isSoundOn())
+				obj.audio.PlayOneShot(bombClip,1);
 		}
 	}
 

@@ -49,6 +49,7 @@ public class GameTests : Level {
 		DoesNotContain(bullet, objects);
 		foreach(var enemy in enemies) Hit(enemy, rocket);
 		Contains("targets 1,", ToString());
+		Frame(1);
 		Hit(enemies[1], rocket);
 		Frame(2.25f);
 		False(g.level_clear_panel.activeInHierarchy);
@@ -89,7 +90,7 @@ public class GameTests : Level {
 		g.PickUps_btn_Click();
 		Constants.soundOn = true;
 		EndsWith("pickups 0, missile-pressed False", ToString());
-		Single(objects, o => o.tag == "Smoke");
+		Equal(2, objects.FindAll(o => o.tag == "Smoke").Count);
 	}
 
 	[Fact]
