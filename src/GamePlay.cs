@@ -117,9 +117,9 @@ public class GamePlay : MonoBehaviour {
 	void Fire(GameObject fireType){
 
 		carSpeed = Singleton<RefController>.Instance.carControllerV2_ref.Speed;
-		Transform bPrefab = GameObject.FindGameObjectWithTag("FirePosition").transform;
+		Transform firePosition = GameObject.FindGameObjectWithTag("FirePosition").transform;
 
-		GameObject obj = Instantiate(fireType,bPrefab.position,bPrefab.rotation) as GameObject;
+		GameObject obj = Instantiate(fireType,firePosition.position,firePosition.rotation) as GameObject;
 		// Force grows with speed and frame time: at speed 100 and 60 fps, (25000 + 7000) × 0.0167
 		// ≈ 533.
 		obj.GetComponent<Rigidbody>().AddRelativeForce(Vector3.forward * (25000+( carSpeed * 70))  * Time.deltaTime);
@@ -132,8 +132,7 @@ public class GamePlay : MonoBehaviour {
 
 		if(fireType.gameObject.name == bullet_rocket_prefab.gameObject.name ){
 			
-			Transform b_smokePrefab = GameObject.FindGameObjectWithTag("FirePosition").transform;
-			GameObject obj1 = Instantiate(smoke_particle_prefab,bPrefab.position,bPrefab.rotation) as GameObject;
+			Instantiate(smoke_particle_prefab,firePosition.position,firePosition.rotation);
 			
 			if(Constants.isSoundOn())
 				obj.audio.PlayOneShot(bombClip,1);
