@@ -126,11 +126,11 @@ public class GamePlay : MonoBehaviour {
 
 
 		// The prefab asset is passed in, so its name identifies which weapon was fired.
-		if(Constants.isSoundOn() && fireType.gameObject.name == bullet_prefab.gameObject.name ){
+		if(Constants.isSoundOn() && fireType.name == bullet_prefab.name ){
 			obj.audio.PlayOneShot(fireClip,1);
 		}
 
-		if(fireType.gameObject.name == bullet_rocket_prefab.gameObject.name ){
+		if(fireType.name == bullet_rocket_prefab.name ){
 			
 			Instantiate(smoke_particle_prefab,firePosition.position,firePosition.rotation);
 			

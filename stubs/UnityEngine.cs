@@ -31,7 +31,6 @@ public class GameObject : Object {
 		Engine.objects.Add(this);
 	}
 
-	public GameObject gameObject => this;
 	public AudioSource audio => GetComponent<AudioSource>();
 	public bool activeInHierarchy => active && (transform.parent?.gameObject.activeInHierarchy ?? true);
 	public void SetActive(bool value) => active = value;
