@@ -144,7 +144,7 @@ public class GamePlay : MonoBehaviour {
 		print("PickUps_btn_ColliderOnOff " + pickupValue);
 		// A zero or negative count shows the pressed sprite and disables the collider so the
 		// button ignores clicks.
-		if(pickupValue <= 0) {//turn off collider RockCET to deactive
+		if(pickupValue <= 0) {//turn off collider to deactivate rocket
 			pickupsBtn.GetComponent<UISprite>().spriteName = "missile-pressed";
 			pickupsBtn.GetComponent<BoxCollider>().enabled = false;
 		} else { /// turn on collider
